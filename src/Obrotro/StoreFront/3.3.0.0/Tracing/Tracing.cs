@@ -148,7 +148,7 @@ namespace com.obrotro.wi.util
 
     sealed public class TraceWriter
     {
-        private static java.util.Hashtable switches;
+        private static java.util.Hashtable switches = new java.util.Hashtable();
 
         private TraceWriter()
         {
